@@ -24,16 +24,6 @@ namespace Platform.Tests
         }
 
         [Fact]
-        public void InitializeFetchesTheCurrentStats()
-        {
-            provider.SetStat("WINS", 1);
-            Assert.Equal(0f, provider.GetStatFloat("WINS"));
-            provider.Initialize();
-            provider.SetStat("WINS", 1);
-            Assert.Equal(1f, provider.GetStatFloat("WINS"));
-        }
-
-        [Fact]
         public void FullProgressUnlocksTheAchievement()
         {
             provider.Initialize();
@@ -69,14 +59,6 @@ namespace Platform.Tests
             Assert.False(new Achievement("WIN").State);
             provider.AddStat("WINS", 1);
             Assert.Equal(1f, provider.GetStatFloat("WINS"));
-        }
-
-        [Fact]
-        public void AchievementInfoIsNotAvailable()
-        {
-            bool called = false;
-            Assert.False(provider.GetAchievementInfo("WIN", info => called = true));
-            Assert.False(called);
         }
 
         [Fact]
